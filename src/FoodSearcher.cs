@@ -67,9 +67,7 @@ public class FoodSearcher : MonoBehaviour {
 		poopVariationMax = 60f;
 		
 		poopTime = Random.Range(poopVariationMin, poopVariationMax);
-		// poopCounter holds a delay here, not a time, so the first drop comes about 2*poopTime
-		// seconds in.
-		poopCounter = poopTime;
+		poopCounter = Time.time;
 	}
 	
 	void FixedUpdate () { 

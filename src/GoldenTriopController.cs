@@ -62,9 +62,7 @@ public class GoldenTriopController : MonoBehaviour {
 		poopVariationMax = 60f;
 		
 		poopTime = Random.Range(poopVariationMin, poopVariationMax);
-		// poopCounter holds a delay rather than a time, so the first drop comes about 2*poopTime
-		// seconds after start.
-		poopCounter = poopTime;
+		poopCounter = Time.time;
 	}
 	
 	void FixedUpdate () { 
