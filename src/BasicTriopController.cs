@@ -98,6 +98,7 @@ public class BasicTriopController : MonoBehaviour {
 			// Destroy takes effect at the end of the frame, so the lines below still run with this
 			// object's position.
 			Destroy(gameObject);
+			enabled = false;// no more physics steps before it goes
 			Instantiate (efeitoPequeno, transform.position, transform.rotation);
 			Instantiate (triopsLeftovers, transform.position, transform.rotation);
 

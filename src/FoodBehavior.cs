@@ -59,6 +59,7 @@ public class FoodBehavior : MonoBehaviour {
 			
 			GameObject.Find("GameData").GetComponent<GameData>().CreatPoop(transform.position);
 			Destroy(gameObject);
+			enabled = false;// no more physics steps before it goes
 		}
 	}
 	void OnCollisionEnter2D(Collision2D other){

@@ -89,6 +89,7 @@ public class FoodSearcher : MonoBehaviour {
 			// Destroy is deferred to the end of the frame, so the lines below still use this
 			// position.
 			Destroy(gameObject);//e me destrói
+			enabled = false;// no more physics steps before it goes
 			Instantiate (efeitoPequeno, transform.position, transform.rotation);
 			Instantiate (triopsLeftovers, transform.position, transform.rotation);
 			//pega o gameDatacontrol

@@ -85,6 +85,7 @@ public class GoldenTriopController : MonoBehaviour {
 			newTriops.transform.localScale = transform.localScale;
 			// Deferred destroy; the lines below still run with this object.
 			Destroy(gameObject);
+			enabled = false;// no more physics steps before it goes
 			Instantiate (efeitoPequeno, transform.position, transform.rotation);
 			Instantiate (triopsLeftovers, transform.position, transform.rotation);
 			

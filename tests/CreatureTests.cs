@@ -142,9 +142,11 @@ public class CreatureTests {
 		Engine.Step();
 		creature.GetComponent<GoldenTriopController>().lifeSpam = 0;
 		creature.transform.localScale = new Vector3(2, 2);
-		Engine.Step();
+		// a slow frame: the corpse and leftovers are made once all the same
+		Engine.Step(2);
 		Assert.True(creature == null);
 		Assert.DoesNotContain(creature, data.TriopsList);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Corpse"));
 		GameObject corpse = GameObject.Find("Corpse");
 		Assert.Equal(2f, corpse.transform.localScale.x);
 		Assert.NotNull(GameObject.Find("Effect"));

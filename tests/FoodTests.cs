@@ -47,7 +47,9 @@ public class FoodTests {
 		Assert.Equal(food.wind.x / 2, pellet.transform.position.x, 0.0001f);
 		Engine.Run(18.9f);
 		Assert.True(pellet != null);
-		Engine.Run(9.2f);
+		// slow frames of two physics steps, the first of them on each whole second: one poop all the same
+		Engine.Step();
+		for (int i = 0; i < 230; i++) Engine.Step(2);
 		Assert.True(pellet == null);
 		Assert.Empty(data.SmallFoodList);
 		Assert.Single(GameObject.FindGameObjectsWithTag("Poop"));
