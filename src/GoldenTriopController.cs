@@ -81,7 +81,7 @@ public class GoldenTriopController : MonoBehaviour {
 			imReadyBaby = true;
 		}
 		if (lifeSpam <= 0) {
-			GameObject newTriops = Instantiate (triopsDeath, transform.position, transform.rotation) as GameObject;;
+			GameObject newTriops = Instantiate (triopsDeath, transform.position, transform.rotation);
 			newTriops.transform.localScale = transform.localScale;
 			// Deferred destroy; the lines below still run with this object.
 			Destroy(gameObject);
