@@ -93,8 +93,8 @@ public class BasicTriopController : MonoBehaviour {
 			imReadyBaby = true;
 		}
 		if (lifeSpam <= 0) {
-			GameObject newTriops = Instantiate (triopsDeath, transform.position, transform.rotation);
-			newTriops.transform.localScale = transform.localScale;
+			GameObject corpse = Instantiate (triopsDeath, transform.position, transform.rotation);
+			corpse.transform.localScale = transform.localScale;
 			// Destroy takes effect at the end of the frame, so the lines below still run with this
 			// object's position.
 			Destroy(gameObject);

@@ -84,8 +84,8 @@ public class FoodSearcher : MonoBehaviour {
 			imReadyBaby = true;
 		}
 		if (lifeSpam <= 0) {//se eu estou prestes a morrer
-			GameObject newTriops = Instantiate (triopsDeath, transform.position, transform.rotation);//cria o corpo com a animação
-			newTriops.transform.localScale = transform.localScale;
+			GameObject corpse = Instantiate (triopsDeath, transform.position, transform.rotation);//cria o corpo com a animação
+			corpse.transform.localScale = transform.localScale;
 			// Destroy is deferred to the end of the frame, so the lines below still use this
 			// position.
 			Destroy(gameObject);//e me destrói

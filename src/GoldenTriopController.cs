@@ -81,8 +81,8 @@ public class GoldenTriopController : MonoBehaviour {
 			imReadyBaby = true;
 		}
 		if (lifeSpam <= 0) {
-			GameObject newTriops = Instantiate (triopsDeath, transform.position, transform.rotation);
-			newTriops.transform.localScale = transform.localScale;
+			GameObject corpse = Instantiate (triopsDeath, transform.position, transform.rotation);
+			corpse.transform.localScale = transform.localScale;
 			// Deferred destroy; the lines below still run with this object.
 			Destroy(gameObject);
 			enabled = false;// no more physics steps before it goes
