@@ -60,7 +60,7 @@ public class BasicTriopController : MonoBehaviour {
 		growth = transform.localScale;
 		growthMod = 1f;
 		
-		protein = vitamin = calcium = (0.5f);
+		protein = vitamin = calcium = 0.5f;
 		
 		// The integer overload of Random.Range is used, so life is a whole number from 300 to 359
 		// seconds.

@@ -50,7 +50,7 @@ public class FoodSearcher : MonoBehaviour {
 		growth = transform.localScale;
 		growthMod = 1f;
 		
-		protein = vitamin = calcium = (0.5f);
+		protein = vitamin = calcium = 0.5f;
 		
 		// Whole number from 350 to 399 seconds.
 		lifeSpam = Random.Range(350, 400);

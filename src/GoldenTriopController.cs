@@ -48,7 +48,7 @@ public class GoldenTriopController : MonoBehaviour {
 		growth = transform.localScale;
 		growthMod = 1f;
 
-		protein = vitamin = calcium = (0.5f);
+		protein = vitamin = calcium = 0.5f;
 		
 		// Whole number from 400 to 499 seconds.
 		lifeSpam = Random.Range(400, 500);
