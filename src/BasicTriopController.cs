@@ -128,7 +128,7 @@ public class BasicTriopController : MonoBehaviour {
 		//decide o tamanho (técnico)
 		growth = new Vector3 (vitamin * 20, vitamin * 20) * growthMod;
 		// Dividing by 1000 makes growth very slow; at 50 steps per second the gap closes by about
-		// 5% per second.
+		// 0.1% per second.
 		transform.localScale = Vector2.Lerp (transform.localScale, growth, Time.deltaTime/1000);
 
 		//fazer cocô dependendo do intestino
