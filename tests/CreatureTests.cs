@@ -44,7 +44,7 @@ public class CreatureTests {
 		Tank.Place(Tank.pellet, 0, -0.6f);
 		Engine.Step();
 		Assert.Equal(0f, creature.transform.position.x);
-		Assert.Equal(-creature.GetComponent<BasicTriopController>().speed * 0.02f, creature.transform.position.y, 0.0001f);
+		Assert.Equal(-creature.GetComponent<BasicTriopController>().speed * Time.deltaTime, creature.transform.position.y, 0.0001f);
 	}
 
 	[Fact]
