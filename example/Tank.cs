@@ -44,9 +44,9 @@ public static class Tank {
 		tadpole.AddComponent<Tadpole>();
 
 		plant = Prefab("Plant", "Plant");
-		FoodPlant leaves = plant.AddComponent<FoodPlant>();
-		leaves.leftovers1 = leaves.leftovers2 = pellet;
-		leaves.dirty = dirt;
+		FoodPlant foodPlant = plant.AddComponent<FoodPlant>();
+		foodPlant.leftovers1 = foodPlant.leftovers2 = pellet;
+		foodPlant.dirty = dirt;
 
 		GameObject game = new GameObject("GameData");
 		GameData data = game.AddComponent<GameData>();
